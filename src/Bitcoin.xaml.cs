@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+using Newtonsoft.Json.Linq;
+using System.Net;
+namespace WpfApplication1
+{
+    /// <summary>
+    /// Interaction logic for Fantom.xaml
+    /// </summary>
+    public partial class Bitcoin : Page
+    {
+        public Bitcoin()
+        {
+            InitializeComponent();
+        }
+        private string[] obj2;
+        private string[] obj3;
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            // Throws until a price has been fetched, and also when the response has fewer than two
+            // names.
+            MessageBox.Show(obj2[1].ToString());
+        }
+
+        private void Page_Loaded(object sender, RoutedEventArgs e)
+        {
+
+        }
+
+        private void Button_Click_1(object sender, RoutedEventArgs e)
+        {
+
+            // Same steps as the Stellar page; the file must exist and hold url and key or this
+            // handler throws.
+            JObject json = JObject.Parse(System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
+            JObject myjsonobj = json;
+            var url = (from p in myjsonobj.Descendants().OfType<JProperty>() where p.Name == "url" select (p.Value).ToString()).ToArray();
+            var key = (from p in myjsonobj.Descendants().OfType<JProperty>() where p.Name == "key" select (p.Value).ToString()).ToArray();
+
+            ServicePointManager.Expect100Continue = true;
+            ServicePointManager.DefaultConnectionLimit = 9999;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls;
+
+            // Overrides the protocol set just above, leaving TLS 1.2 alone.
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            var myWebClient = new WebClient();
+            string myjsoncontent = myWebClient.DownloadString(url[0] + "?data=market&key=" + key[0]);
+
+            JObject myjsonobj2 = JObject.Parse(myjsoncontent);
+            // Each name in obj2 pairs with the price at the same index in obj3; the loop below
+            // relies on that pairing.
+            obj2 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "n" select (p.Value).ToString()).ToArray();
+            obj3 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "p_btc" select (p.Value).ToString()).ToArray();
+            label2.Visibility = Visibility.Hidden;
+            // Bounded by both lists and by 1000, so a short or mismatched response cannot index
+            // past either array.
+            for (var coinindex = 0; coinindex <= 1000 && coinindex < obj2.Length && coinindex < obj3.Length; coinindex++)
+            {
+                // The label keeps its last value when no entry is named Fantom.
+                if (obj2[coinindex].ToString() == "Fantom") label1.Content = obj3[coinindex].ToString();
+            }
+        }
+
+        private void Button_MouseEnter(object sender, MouseEventArgs e)
+        {
+            label2.Visibility = Visibility.Visible;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+namespace WpfApplication1.Properties {
+    
+    
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+        
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public string apiurl {
+            get {
+                return ((string)(this["apiurl"]));
+            }
+            set {
+                this["apiurl"] = value;
+            }
+        }
+        
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public string apikey {
+            get {
+                return ((string)(this["apikey"]));
+            }
+            set {
+                this["apikey"] = value;
+            }
+        }
+    }
+}

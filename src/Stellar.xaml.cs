@@ -1,0 +1,67 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+using Newtonsoft.Json.Linq;
+using System.Net;
+namespace WpfApplication1
+{
+    /// <summary>
+    /// Interaction logic for Stellar.xaml
+    /// </summary>
+    public partial class Stellar : Page
+    {
+        public Stellar()
+        {
+            InitializeComponent();
+        }
+        private string[] obj2;
+        private string[] obj3;
+        private void Button_Click_1(object sender, RoutedEventArgs e)
+        {
+            // Reads the file the settings page writes; throws if it is missing or not valid JSON,
+            // since nothing here catches.
+            JObject json = JObject.Parse(System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
+            JObject myjsonobj = json;
+            // Collects every property named url at any depth; only the first match is used, so a
+            // file without one throws on url[0].
+            var url = (from p in myjsonobj.Descendants().OfType<JProperty>() where p.Name == "url" select (p.Value).ToString()).ToArray();
+            var key = (from p in myjsonobj.Descendants().OfType<JProperty>() where p.Name == "key" select (p.Value).ToString()).ToArray();
+
+            ServicePointManager.Expect100Continue = true;
+            ServicePointManager.DefaultConnectionLimit = 9999;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls;
+
+            // This assignment replaces the previous one, so only TLS 1.2 is offered.
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            var myWebClient = new WebClient();
+            // The key goes into the query string as typed, without escaping.
+            string myjsoncontent = myWebClient.DownloadString(url[0] + "?data=market&key=" + key[0]);
+
+            JObject myjsonobj2 = JObject.Parse(myjsoncontent);
+            // Names and prices are matched by position, so the two lists must stay the same length
+            // and order as in the response.
+            obj2 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "n" select (p.Value).ToString()).ToArray();
+            obj3 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "p_btc" select (p.Value).ToString()).ToArray();
+            label2.Visibility = Visibility.Hidden;
+            // Stops at the shorter list and at index 1000, so at most 1001 entries are checked.
+            for (var coinindex = 0; coinindex <= 1000 && coinindex < obj2.Length && coinindex < obj3.Length; coinindex++)
+            {
+                // Looks for the name Fantom although this is the Stellar page; the last match
+                // wins.
+                if (obj2[coinindex].ToString() == "Fantom") label1.Content = obj3[coinindex].ToString();
+            }
+
+            
+        }
+
+        private void Button_MouseEnter(object sender, MouseEventArgs e)
+        {
+            label2.Visibility = Visibility.Visible;
+        }
+        
+    }
+
+}

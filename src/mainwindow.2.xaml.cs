@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using System.Windows.Media.Effects;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace WpfApplication1
+{
+    ///LunaCoin
+    public partial class Tether : Page
+
+    {
+        /// <summary>
+        /// Holds the most recent response's arrays, which are replaced on every click.
+        /// </summary>
+        private string[] obj2;
+        private string[] obj3;
+
+        public Tether()
+        {
+            InitializeComponent();
+        }
+
+        private void Button_Click_1(object sender, RoutedEventArgs e)
+        {
+
+            // Reads api.json from the executable's directory and throws if the file is missing or
+            // isn't valid JSON.
+            JObject Json = JObject.Parse(File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
+            // Descendants matches "url" at any depth. First() below throws if the settings file
+            // has no such property.
+            var serverUrl = (from p in Json.Descendants().OfType<JProperty>()
+                             where p.Name == "url"
+                             select p.Value.ToString()).ToArray();
+
+            var key = (from p in Json.Descendants().OfType<JProperty>()
+                       where p.Name == "key"
+                       select p.Value.ToString()).ToArray();
+
+
+            ServicePointManager.Expect100Continue = true;
+
+            ServicePointManager.DefaultConnectionLimit = 9999;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls;
+            // This assignment replaces the previous one, so only Tls12 stays in effect.
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+
+            // The url and key are joined into the query string without escaping.
+            string site = new WebClient().DownloadString("" + serverUrl.First() + "?data=market&" + "key=" + key.First() + "");
+
+            JObject Json2 = JObject.Parse(site);
+
+            obj2 = (from p in Json2.Descendants().OfType<JProperty>()
+                    where p.Name == "n"
+                    select p.Value.ToString()).ToArray();
+
+            obj3 = (from p in Json2.Descendants().OfType<JProperty>()
+                    where p.Name == "p_btc"
+                    select p.Value.ToString()).ToArray();
+            // label2 is hidden here and shown again only when the mouse enters the button.
+            label2.Visibility = Visibility.Hidden;
+
+            // The nth "n" value is paired with the nth "p_btc" value by position, so this relies
+            // on each record carrying both properties in the same order. The loop stops at the
+            // shorter array or after index 1000. It has no break, so if several records match, the
+            // last one wins.
+            for (int i = 0; i <= 1000 && i < obj2.Length && i < obj3.Length; i++)
+
+            {
+                // This is an exact, case-sensitive match. If nothing matches, label1 keeps its
+                // earlier content.
+                if (obj2[i].ToString() == "Terra")
+
+                    label1.Content = obj3[i].ToString();
+
+            }
+        }
+
+        private void Button_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            label2.Visibility = Visibility.Visible;
+
+
+
+        }
+
+
+    }
+
+    ///TetherCoin
+    public partial class Stacks : Page
+
+    {
+
+        private string[] obj2;
+        private string[] obj3;
+
+        public Stacks()
+        {
+            InitializeComponent();
+        }
+
+        private void Button_Click_1(object sender, RoutedEventArgs e)
+        {
+            JObject Json = JObject.Parse(File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
+            var serverUrl = (from p in Json.Descendants().OfType<JProperty>()
+                             where p.Name == "url"
+                             select p.Value.ToString()).ToArray();
+
+            var key = (from p in Json.Descendants().OfType<JProperty>()
+                       where p.Name == "key"
+                       select p.Value.ToString()).ToArray();
+
+            ServicePointManager.Expect100Continue = true;
+
+            ServicePointManager.DefaultConnectionLimit = 9999;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+
+
+
+            string site = new WebClient().DownloadString("" + serverUrl.First() + "?data=market&" + "key=" + key.First() + "");
+
+            JObject Json2 = JObject.Parse(site);
+
+            obj2 = (from p in Json2.Descendants().OfType<JProperty>()
+                    where p.Name == "n"
+                    select p.Value.ToString()).ToArray();
+
+            obj3 = (from p in Json2.Descendants().OfType<JProperty>()
+                    where p.Name == "p_btc"
+                    select p.Value.ToString()).ToArray();
+            label2.Visibility = Visibility.Hidden;
+
+            // The nth "n" value is paired with the nth "p_btc" value by position. The loop is
+            // capped at the shorter array or index 1000, and the last match wins.
+            for (int i = 0; i <= 1000 && i < obj2.Length && i < obj3.Length; i++)
+
+            {
+                if (obj2[i].ToString() == "Tether")
+
+                    label1.Content = obj3[i].ToString();
+
+            }
+
+
+        }
+
+        private void Button_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+
+            label2.Visibility = Visibility.Visible;
+        }
+
+    }
+
+}
