@@ -49,9 +49,8 @@ namespace WpfApplication1
             // Stops at the shorter list and at index 1000, so at most 1001 entries are checked.
             for (var coinindex = 0; coinindex <= 1000 && coinindex < obj2.Length && coinindex < obj3.Length; coinindex++)
             {
-                // Looks for the name Fantom although this is the Stellar page; the last match
-                // wins.
-                if (obj2[coinindex].ToString() == "Fantom") label1.Content = obj3[coinindex].ToString();
+                // Looks for the name Stellar; the last match wins.
+                if (obj2[coinindex].ToString() == "Stellar") label1.Content = obj3[coinindex].ToString();
             }
 
             
