@@ -21,9 +21,9 @@ namespace WpfApplication1
         private string[] obj3;
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            // Throws until a price has been fetched, and also when the response has fewer than two
-            // names.
-            MessageBox.Show(obj2[1].ToString());
+            // Shows the second name of the last response; does nothing before a fetch or when the
+            // response has fewer than two names.
+            if (obj2 != null && obj2.Length > 1) MessageBox.Show(obj2[1].ToString());
         }
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
@@ -34,8 +34,12 @@ namespace WpfApplication1
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
 
-            // Same steps as the Stellar page; the file must exist and hold url and key or this
-            // handler throws.
+            // Same steps as the Stellar page; the file must hold url and key or this handler throws.
+            if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"))
+            {
+                MessageBox.Show("Save the API URL and key on the Setting page first.");
+                return;
+            }
             JObject json = JObject.Parse(System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
             JObject myjsonobj = json;
             var url = (from p in myjsonobj.Descendants().OfType<JProperty>() where p.Name == "url" select (p.Value).ToString()).ToArray();
@@ -48,9 +52,19 @@ namespace WpfApplication1
             // Overrides the protocol set just above, leaving TLS 1.2 alone.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             var myWebClient = new WebClient();
-            string myjsoncontent = myWebClient.DownloadString(url[0] + "?data=market&key=" + key[0]);
+            JObject myjsonobj2;
+            try
+            {
+                string myjsoncontent = myWebClient.DownloadString(url[0] + "?data=market&key=" + key[0]);
 
-            JObject myjsonobj2 = JObject.Parse(myjsoncontent);
+                myjsonobj2 = JObject.Parse(myjsoncontent);
+            }
+            catch (Exception ex)
+            {
+                // No answer, a bad URL or a reply that isn't JSON: say so and keep the last price.
+                MessageBox.Show(ex.Message);
+                return;
+            }
             // Each name in obj2 pairs with the price at the same index in obj3; the loop below
             // relies on that pairing.
             obj2 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "n" select (p.Value).ToString()).ToArray();

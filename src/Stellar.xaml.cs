@@ -21,8 +21,12 @@ namespace WpfApplication1
         private string[] obj3;
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            // Reads the file the settings page writes; throws if it is missing or not valid JSON,
-            // since nothing here catches.
+            // Reads the file the settings page writes; throws if it is not valid JSON.
+            if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"))
+            {
+                MessageBox.Show("Save the API URL and key on the Setting page first.");
+                return;
+            }
             JObject json = JObject.Parse(System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
             JObject myjsonobj = json;
             // Collects every property named url at any depth; only the first match is used, so a
@@ -37,10 +41,20 @@ namespace WpfApplication1
             // This assignment replaces the previous one, so only TLS 1.2 is offered.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             var myWebClient = new WebClient();
-            // The key goes into the query string as typed, without escaping.
-            string myjsoncontent = myWebClient.DownloadString(url[0] + "?data=market&key=" + key[0]);
+            JObject myjsonobj2;
+            try
+            {
+                // The key goes into the query string as typed, without escaping.
+                string myjsoncontent = myWebClient.DownloadString(url[0] + "?data=market&key=" + key[0]);
 
-            JObject myjsonobj2 = JObject.Parse(myjsoncontent);
+                myjsonobj2 = JObject.Parse(myjsoncontent);
+            }
+            catch (Exception ex)
+            {
+                // No answer, a bad URL or a reply that isn't JSON: say so and keep the last price.
+                MessageBox.Show(ex.Message);
+                return;
+            }
             // Names and prices are matched by position, so the two lists must stay the same length
             // and order as in the response.
             obj2 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "n" select (p.Value).ToString()).ToArray();

@@ -30,8 +30,12 @@ namespace WpfApplication1
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
 
-            // Reads api.json from the executable's directory and throws if the file is missing or
-            // isn't valid JSON.
+            // Reads api.json from the executable's directory and throws if it isn't valid JSON.
+            if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"))
+            {
+                MessageBox.Show("Save the API URL and key on the Setting page first.");
+                return;
+            }
             JObject Json = JObject.Parse(File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
             // Descendants matches "url" at any depth. First() below throws if the settings file
             // has no such property.
@@ -51,10 +55,20 @@ namespace WpfApplication1
             // This assignment replaces the previous one, so only Tls12 stays in effect.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
-            // The url and key are joined into the query string without escaping.
-            string site = new WebClient().DownloadString("" + serverUrl.First() + "?data=market&" + "key=" + key.First() + "");
+            JObject Json2;
+            try
+            {
+                // The url and key are joined into the query string without escaping.
+                string site = new WebClient().DownloadString("" + serverUrl.First() + "?data=market&" + "key=" + key.First() + "");
 
-            JObject Json2 = JObject.Parse(site);
+                Json2 = JObject.Parse(site);
+            }
+            catch (Exception ex)
+            {
+                // No answer, a bad URL or a reply that isn't JSON: say so and keep the last price.
+                MessageBox.Show(ex.Message);
+                return;
+            }
 
             obj2 = (from p in Json2.Descendants().OfType<JProperty>()
                     where p.Name == "n"
@@ -108,6 +122,11 @@ namespace WpfApplication1
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
+            if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"))
+            {
+                MessageBox.Show("Save the API URL and key on the Setting page first.");
+                return;
+            }
             JObject Json = JObject.Parse(File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
             var serverUrl = (from p in Json.Descendants().OfType<JProperty>()
                              where p.Name == "url"
@@ -125,9 +144,18 @@ namespace WpfApplication1
 
 
 
-            string site = new WebClient().DownloadString("" + serverUrl.First() + "?data=market&" + "key=" + key.First() + "");
+            JObject Json2;
+            try
+            {
+                string site = new WebClient().DownloadString("" + serverUrl.First() + "?data=market&" + "key=" + key.First() + "");
 
-            JObject Json2 = JObject.Parse(site);
+                Json2 = JObject.Parse(site);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
 
             obj2 = (from p in Json2.Descendants().OfType<JProperty>()
                     where p.Name == "n"
