@@ -17,13 +17,13 @@ namespace WpfApplication1
         {
             InitializeComponent();
         }
-        private string[] obj2;
-        private string[] obj3;
+        private string[] coinNames;
+        private string[] btcPrices;
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             // Shows the second name of the last response; does nothing before a fetch or when the
             // response has fewer than two names.
-            if (obj2 != null && obj2.Length > 1) MessageBox.Show(obj2[1].ToString());
+            if (coinNames != null && coinNames.Length > 1) MessageBox.Show(coinNames[1]);
         }
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
@@ -65,17 +65,17 @@ namespace WpfApplication1
                 MessageBox.Show(ex.Message);
                 return;
             }
-            // Each name in obj2 pairs with the price at the same index in obj3; the loop below
-            // relies on that pairing.
-            obj2 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "n" select (p.Value).ToString()).ToArray();
-            obj3 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "p_btc" select (p.Value).ToString()).ToArray();
+            // Each name in coinNames pairs with the price at the same index in btcPrices; the loop
+            // below relies on that pairing.
+            coinNames = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "n" select p.Value.ToString()).ToArray();
+            btcPrices = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "p_btc" select p.Value.ToString()).ToArray();
             label2.Visibility = Visibility.Hidden;
             // Bounded by both lists and by 1000, so a short or mismatched response cannot index
             // past either array.
-            for (var coinindex = 0; coinindex <= 1000 && coinindex < obj2.Length && coinindex < obj3.Length; coinindex++)
+            for (var coinindex = 0; coinindex <= 1000 && coinindex < coinNames.Length && coinindex < btcPrices.Length; coinindex++)
             {
                 // The label keeps its last value when no entry is named Fantom.
-                if (obj2[coinindex].ToString() == "Fantom") label1.Content = obj3[coinindex].ToString();
+                if (coinNames[coinindex] == "Fantom") label1.Content = btcPrices[coinindex];
             }
         }
 

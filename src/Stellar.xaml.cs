@@ -17,8 +17,8 @@ namespace WpfApplication1
         {
             InitializeComponent();
         }
-        private string[] obj2;
-        private string[] obj3;
+        private string[] coinNames;
+        private string[] btcPrices;
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
             // Reads the file the settings page writes; throws if it is not valid JSON.
@@ -57,14 +57,14 @@ namespace WpfApplication1
             }
             // Names and prices are matched by position, so the two lists must stay the same length
             // and order as in the response.
-            obj2 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "n" select (p.Value).ToString()).ToArray();
-            obj3 = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "p_btc" select (p.Value).ToString()).ToArray();
+            coinNames = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "n" select p.Value.ToString()).ToArray();
+            btcPrices = (from p in myjsonobj2.Descendants().OfType<JProperty>() where p.Name == "p_btc" select p.Value.ToString()).ToArray();
             label2.Visibility = Visibility.Hidden;
             // Stops at the shorter list and at index 1000, so at most 1001 entries are checked.
-            for (var coinindex = 0; coinindex <= 1000 && coinindex < obj2.Length && coinindex < obj3.Length; coinindex++)
+            for (var coinindex = 0; coinindex <= 1000 && coinindex < coinNames.Length && coinindex < btcPrices.Length; coinindex++)
             {
                 // Looks for the name Stellar; the last match wins.
-                if (obj2[coinindex].ToString() == "Stellar") label1.Content = obj3[coinindex].ToString();
+                if (coinNames[coinindex] == "Stellar") label1.Content = btcPrices[coinindex];
             }
 
             

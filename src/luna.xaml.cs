@@ -17,8 +17,8 @@ namespace WpfApplication1
         /// <summary>
         /// Holds the most recent response's arrays, which are replaced on every click.
         /// </summary>
-        private string[] obj2;
-        private string[] obj3;
+        private string[] coinNames;
+        private string[] btcPrices;
 
         public Tether()
         {
@@ -68,11 +68,11 @@ namespace WpfApplication1
                 return;
             }
 
-            obj2 = (from p in Json2.Descendants().OfType<JProperty>()
+            coinNames = (from p in Json2.Descendants().OfType<JProperty>()
                     where p.Name == "n"
                     select p.Value.ToString()).ToArray();
 
-            obj3 = (from p in Json2.Descendants().OfType<JProperty>()
+            btcPrices = (from p in Json2.Descendants().OfType<JProperty>()
                     where p.Name == "p_btc"
                     select p.Value.ToString()).ToArray();
             // label2 is hidden here and shown again only when the mouse enters the button.
@@ -82,14 +82,14 @@ namespace WpfApplication1
             // on each record carrying both properties in the same order. The loop stops at the
             // shorter array or after index 1000. It has no break, so if several records match, the
             // last one wins.
-            for (int i = 0; i <= 1000 && i < obj2.Length && i < obj3.Length; i++)
+            for (int i = 0; i <= 1000 && i < coinNames.Length && i < btcPrices.Length; i++)
 
             {
                 // This is an exact, case-sensitive match. If nothing matches, label1 keeps its
                 // earlier content.
-                if (obj2[i].ToString() == "Terra")
+                if (coinNames[i] == "Terra")
 
-                    label1.Content = obj3[i].ToString();
+                    label1.Content = btcPrices[i];
 
             }
         }

@@ -15,8 +15,8 @@ namespace WpfApplication1
 
     {
 
-        private string[] obj2;
-        private string[] obj3;
+        private string[] coinNames;
+        private string[] btcPrices;
 
         public Stacks()
         {
@@ -60,23 +60,23 @@ namespace WpfApplication1
                 return;
             }
 
-            obj2 = (from p in Json2.Descendants().OfType<JProperty>()
+            coinNames = (from p in Json2.Descendants().OfType<JProperty>()
                     where p.Name == "n"
                     select p.Value.ToString()).ToArray();
 
-            obj3 = (from p in Json2.Descendants().OfType<JProperty>()
+            btcPrices = (from p in Json2.Descendants().OfType<JProperty>()
                     where p.Name == "p_btc"
                     select p.Value.ToString()).ToArray();
             label2.Visibility = Visibility.Hidden;
 
             // The nth "n" value is paired with the nth "p_btc" value by position. The loop is
             // capped at the shorter array or index 1000, and the last match wins.
-            for (int i = 0; i <= 1000 && i < obj2.Length && i < obj3.Length; i++)
+            for (int i = 0; i <= 1000 && i < coinNames.Length && i < btcPrices.Length; i++)
 
             {
-                if (obj2[i].ToString() == "Tether")
+                if (coinNames[i] == "Tether")
 
-                    label1.Content = obj3[i].ToString();
+                    label1.Content = btcPrices[i];
 
             }
 
