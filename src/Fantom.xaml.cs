@@ -40,8 +40,7 @@ namespace WpfApplication1
                 MessageBox.Show("Save the API URL and key on the Setting page first.");
                 return;
             }
-            JObject json = JObject.Parse(System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
-            JObject myjsonobj = json;
+            JObject myjsonobj = JObject.Parse(System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
             var url = (from p in myjsonobj.Descendants().OfType<JProperty>() where p.Name == "url" select (p.Value).ToString()).ToArray();
             var key = (from p in myjsonobj.Descendants().OfType<JProperty>() where p.Name == "key" select (p.Value).ToString()).ToArray();
 

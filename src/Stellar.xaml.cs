@@ -27,8 +27,7 @@ namespace WpfApplication1
                 MessageBox.Show("Save the API URL and key on the Setting page first.");
                 return;
             }
-            JObject json = JObject.Parse(System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
-            JObject myjsonobj = json;
+            JObject myjsonobj = JObject.Parse(System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\api.json"));
             // Collects every property named url at any depth; only the first match is used, so a
             // file without one throws on url[0].
             var url = (from p in myjsonobj.Descendants().OfType<JProperty>() where p.Name == "url" select (p.Value).ToString()).ToArray();

@@ -57,7 +57,7 @@ namespace WpfApplication1
             try
             {
                 // The url and key are joined into the query string without escaping.
-                string site = new WebClient().DownloadString("" + serverUrl.First() + "?data=market&" + "key=" + key.First() + "");
+                string site = new WebClient().DownloadString(serverUrl.First() + "?data=market&key=" + key.First());
 
                 Json2 = JObject.Parse(site);
             }

@@ -50,7 +50,7 @@ namespace WpfApplication1
             JObject Json2;
             try
             {
-                string site = new WebClient().DownloadString("" + serverUrl.First() + "?data=market&" + "key=" + key.First() + "");
+                string site = new WebClient().DownloadString(serverUrl.First() + "?data=market&key=" + key.First());
 
                 Json2 = JObject.Parse(site);
             }
