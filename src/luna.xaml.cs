@@ -69,12 +69,12 @@ namespace WpfApplication1
             }
 
             coinNames = (from p in Json2.Descendants().OfType<JProperty>()
-                    where p.Name == "n"
-                    select p.Value.ToString()).ToArray();
+                         where p.Name == "n"
+                         select p.Value.ToString()).ToArray();
 
             btcPrices = (from p in Json2.Descendants().OfType<JProperty>()
-                    where p.Name == "p_btc"
-                    select p.Value.ToString()).ToArray();
+                         where p.Name == "p_btc"
+                         select p.Value.ToString()).ToArray();
             // label2 is hidden here and shown again only when the mouse enters the button.
             label2.Visibility = Visibility.Hidden;
 

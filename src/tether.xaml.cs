@@ -61,12 +61,12 @@ namespace WpfApplication1
             }
 
             coinNames = (from p in Json2.Descendants().OfType<JProperty>()
-                    where p.Name == "n"
-                    select p.Value.ToString()).ToArray();
+                         where p.Name == "n"
+                         select p.Value.ToString()).ToArray();
 
             btcPrices = (from p in Json2.Descendants().OfType<JProperty>()
-                    where p.Name == "p_btc"
-                    select p.Value.ToString()).ToArray();
+                         where p.Name == "p_btc"
+                         select p.Value.ToString()).ToArray();
             label2.Visibility = Visibility.Hidden;
 
             // The nth "n" value is paired with the nth "p_btc" value by position. The loop is
